@@ -1,0 +1,38 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class ScrollRectPos : MonoBehaviour {
+    ScrollRect scroll;
+    float normalizePosition;
+    public GameObject scrollingObj;
+	// Use this for initialization
+	void Start () {
+        scroll = GetComponent<ScrollRect>();
+        normalizePosition = 1;
+        scrollingObj.GetComponent<Scrollbar>().value = 1;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // Written every frame, so the shown position always follows normalizePosition over any
+        // drag.
+        scroll.verticalNormalizedPosition = normalizePosition;
+	}
+    public void scrollUpClick()
+    {
+        if (scrollingObj.GetComponent<Scrollbar>().value > 0 && normalizePosition > 0)
+        {
+            // Steps of 0.1 take 1 to about 0 in ten clicks; float steps aren't exact, so the end
+            // value can miss 0 slightly.
+            normalizePosition -=0.1f;
+            scrollingObj.GetComponent<Scrollbar>().value -= 0.1f;
+        }
+    }
+    public void scrollDownClick()
+    {
+        if (scrollingObj.GetComponent<Scrollbar>().value < 1 && normalizePosition < 1)
+        {
+            normalizePosition += 0.1f;
+            scrollingObj.GetComponent<Scrollbar>().value += 0.1f;
+        }
+    }
+}
