@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.SceneManagement;
-using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using System.Net.NetworkInformation;

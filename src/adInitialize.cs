@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using AirpushSDK;
 using GoogleMobileAds.Api;
 /// <summary>
 /// Forwards inspector-set ad IDs and UI button clicks to the AdsManager singleton.

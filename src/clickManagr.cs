@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using AirpushSDK;
 
 /// <summary>
 /// Button handlers for scene changes, and for restarting or advancing numbered levels.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SmartLocalization;
 
 public class gyroactive : MonoBehaviour {
     // Use this for initialization

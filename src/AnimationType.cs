@@ -1,0 +1,6 @@
+public enum AnimationType
+{
+    Move,
+    Attack,
+    Death
+}
