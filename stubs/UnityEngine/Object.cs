@@ -28,6 +28,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             GameObject copy = Host.Clone((GameObject)(Object)original);
+            copy.name += "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             Host.Awaken(copy);
@@ -68,6 +69,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component, new()
         {
