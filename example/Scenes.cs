@@ -31,7 +31,11 @@ public static partial class Scenes
     static GameObject Obj(string name, GameObject parent = null, bool active = true)
     {
         var go = new GameObject(name);
-        if (parent != null) go.transform.parent = parent.transform;
+        if (parent != null)
+        {
+            go.transform.parent = parent.transform;
+            go.transform.localPosition = Vector3.zero;
+        }
         go.SetActive(active);
         return go;
     }
