@@ -12,11 +12,11 @@ public static partial class Scenes
         new[] { 1, 11, 1, 9 }, new[] { 1, 14, 1, 14 }, new[] { 1, 16, 1, 17 }
     };
 
-    /// <summary>The guns by weaponOrder slot: magazine, ammo in reserve; slots 0, 1 and 7 stay empty.</summary>
-    static readonly (string name, int clip, int ammo)[] Guns =
+    /// <summary>The guns by weaponOrder slot: magazine, ammo in reserve, reload seconds; slots 0, 1 and 7 stay empty.</summary>
+    static readonly (string name, int clip, int ammo, float reload)[] Guns =
     {
-        ("EmptySlot0", 0, 0), ("EmptySlot1", 0, 0), ("M1911", 10, 50), ("M4", 30, 90), ("ShotGun", 6, 24),
-        ("MP5", 30, 90), ("AK47", 30, 90), ("EmptySlot7", 0, 0), ("Sniper", 10, 30)
+        ("EmptySlot0", 0, 0, 0f), ("EmptySlot1", 0, 0, 0f), ("M1911", 10, 50, 1f), ("M4", 30, 90, 2f), ("ShotGun", 6, 24, 2f),
+        ("MP5", 30, 90, 2f), ("AK47", 30, 90, 2f), ("EmptySlot7", 0, 0, 0f), ("Sniper", 10, 30, 2f)
     };
 
     /// <summary>Where the camera moves between the waves; the second wave stands around it.</summary>
@@ -49,7 +49,7 @@ public static partial class Scenes
         GameObject weapons = Obj("FPSWeapons", rig);
         PlayerWeapons pw = weapons.AddComponent<PlayerWeapons>();
         Ironsights sights = weapons.AddComponent<Ironsights>();
-        pw.weaponOrder = Guns.Select(gun => Gun(gun, weapons)).ToArray();
+        pw.weaponOrder = Guns.Select(gun => Gun(gun, weapons, sights)).ToArray();
         pw.currentWeapon = 2;
 
         GameObject hud = Obj("HUD");
@@ -136,12 +136,14 @@ public static partial class Scenes
             .Select(i => Enemy("Wave2Enemy" + i, ground, false, secondWave, counts[2] + i, second)).ToArray();
     }
 
-    static GameObject Gun((string name, int clip, int ammo) gun, GameObject parent)
+    static GameObject Gun((string name, int clip, int ammo, float reload) gun, GameObject parent, Ironsights sights)
     {
         GameObject go = Obj(gun.name, parent, false);
         WeaponBehavior weapon = go.AddComponent<WeaponBehavior>();
-        weapon.bulletsLeft = gun.clip;
+        weapon.bulletsLeft = weapon.bulletsPerClip = gun.clip;
         weapon.ammo = gun.ammo;
+        weapon.reloadTime = gun.reload;
+        weapon.ironsights = sights;
         if (gun.clip > 0) Obj("Aim", go);
         return go;
     }

@@ -38,6 +38,7 @@ public class EnemyPatrol : MonoBehaviour {
         if (Time.time > stopTime && patrol)
         {
             transform.LookAt(wayPoints[index].transform.position);
+            transform.position = Vector3.MoveTowards(transform.position, wayPoints[index].transform.position, patrolSpeed * Time.deltaTime);
 
                 // The waypoint's own height is used here, so only horizontal distance counts.
                 // Arrival means within 0.5 units.
