@@ -122,8 +122,8 @@ namespace UnityEngine
             if (loads.Count > 0)
             {
                 AsyncOperation load = loads[0];
-                load.progress = load.isAsync ? Math.Min(1f, load.progress + 0.25f) : 1f;
-                if (load.progress >= 1f)
+                if (load.isAsync && load.progress < 1f) load.progress += 0.25f;
+                else
                 {
                     loads.RemoveAt(0);
                     load.isDone = true;
