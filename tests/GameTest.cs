@@ -70,12 +70,12 @@ public abstract class GameTest : IDisposable
     /// <summary>Waits for the enemy to come on, then looks at it and fires until it dies; returns the shots.</summary>
     protected static int Kill(string enemy)
     {
-        for (int i = 0; i < 400 && !Active(enemy); i++) Do("wait 0.1");
+        Assert.True(WaitFor(() => Active(enemy), 40f), enemy + " never came on");
         Do("wait 0.1");
         EnemiesDeath target = Get<EnemiesDeath>(enemy);
         Ironsights sights = Get<Ironsights>("FPSWeapons");
         int shots = 0;
-        for (int i = 0; i < 100 && target.enemyhealth > 0; i++)
+        for (int i = 0; i < 40 && target.enemyhealth > 0; i++)
         {
             if (sights.reloading) Do("wait 0.5");
             else
@@ -97,18 +97,21 @@ public abstract class GameTest : IDisposable
         foreach (GameObject enemy in ground.groundEnemiesWave2) Kill(enemy.name);
     }
 
-    /// <summary>Fires the gun in hand at the ground until it is empty; returns the shots.</summary>
-    protected static int EmptyGun()
+    /// <summary>Fires the gun in hand at the ground until it is empty.</summary>
+    protected static void EmptyGun()
     {
-        WeaponBehavior gun = Get<PlayerWeapons>("FPSWeapons").weaponOrder[Get<PlayerWeapons>("FPSWeapons").currentWeapon].GetComponent<WeaponBehavior>();
+        PlayerWeapons weapons = Get<PlayerWeapons>("FPSWeapons");
+        WeaponBehavior gun = weapons.weaponOrder[weapons.currentWeapon].GetComponent<WeaponBehavior>();
         Do("look NextPointView");
-        int shots = 0;
-        for (int i = 0; i < 400 && gun.bulletsLeft + gun.ammo > 0; i++)
-        {
-            if (gun.bulletsLeft > 0) shots++;
-            Do("press Fire1", "wait 0.1");
-        }
-        return shots;
+        for (int i = 0; i < 400 && gun.bulletsLeft + gun.ammo > 0; i++) Do("press Fire1", "wait 0.1");
+    }
+
+    /// <summary>Runs frames until the condition holds, for at most the given seconds; says whether it came.</summary>
+    protected static bool WaitFor(Func<bool> condition, float seconds = 5f)
+    {
+        for (float end = Time.realtimeSinceStartup + seconds; !condition(); Do("wait 0.034"))
+            if (Time.realtimeSinceStartup > end) return false;
+        return true;
     }
 }
 
