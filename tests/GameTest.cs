@@ -87,14 +87,18 @@ public abstract class GameTest : IDisposable
         return shots;
     }
 
-    /// <summary>Kills both waves of the running level, first wave, the move, then the second.</summary>
-    protected static void ClearLevel()
+    /// <summary>Kills the enemies of a wave of the running level (1 or 2), as they come.</summary>
+    protected static void ClearWave(int wave)
     {
         GroundEnemiesActivation ground = Get<GroundEnemiesActivation>("GroundEnemies");
-        foreach (Transform enemy in Find("EnemiesWave1").transform.Children()) Kill(enemy.name);
-        foreach (GameObject enemy in ground.groundEnemies) Kill(enemy.name);
-        foreach (Transform enemy in Find("NextPosEnemy").transform.Children()) Kill(enemy.name);
-        foreach (GameObject enemy in ground.groundEnemiesWave2) Kill(enemy.name);
+        foreach (Transform enemy in Find(wave == 1 ? "EnemiesWave1" : "NextPosEnemy").transform.Children()) Kill(enemy.name);
+        foreach (GameObject enemy in wave == 1 ? ground.groundEnemies : ground.groundEnemiesWave2) Kill(enemy.name);
+    }
+
+    protected static void ClearLevel()
+    {
+        ClearWave(1);
+        ClearWave(2);
     }
 
     /// <summary>Fires the gun in hand at the ground until it is empty.</summary>

@@ -95,17 +95,6 @@ public class MissionTests : GameTest
     }
 
     [Fact]
-    public void TheFirstWaveIndexStopsAtTheLevelsCap()
-    {
-        StartLevel(1);
-        Kill("Wave1Enemy0");
-        for (int i = 0; i < 5; i++) Kill("GroundEnemy" + i);
-        Assert.Equal(4, GroundEnemiesActivation.GroundEnemiesIndex);
-        Assert.Equal(-1, GroundEnemiesActivation.GroundEnemiesIndexwave2);
-        Assert.Equal(6, WeaponBehavior.enemiesKillCounter);
-    }
-
-    [Fact]
     public void EnemiesWalkToTheirPointAttackThenMoveToTheSecondPointAndBack()
     {
         StartLevel(1);
@@ -156,7 +145,7 @@ public class MissionTests : GameTest
     public void AtTheLevelsKillCountTheCameraMovesToTheSecondWave(int level, float yaw)
     {
         StartLevel(level);
-        ClearFirstWave();
+        ClearWave(1);
         Do("wait 0.1");
         Assert.True(InputControl.lockControls);
         Assert.False(Active("Crosshair"));
@@ -185,12 +174,6 @@ public class MissionTests : GameTest
         Do("wait 0.1");
         Assert.Equal(0, GroundEnemiesActivation.GroundEnemiesIndexwave2);
         Assert.True(Active("Wave2Enemy0"));
-    }
-
-    static void ClearFirstWave()
-    {
-        foreach (Transform enemy in Find("EnemiesWave1").transform.Children()) Kill(enemy.name);
-        foreach (GameObject enemy in Get<GroundEnemiesActivation>("GroundEnemies").groundEnemies) Kill(enemy.name);
     }
 
     [Fact]
@@ -238,8 +221,12 @@ public class MissionTests : GameTest
     {
         PlayerPrefs.SetInt("totalCoins", 100);
         StartLevel(1);
-        ClearLevel();
+        ClearWave(1);
+        Assert.Equal(4, GroundEnemiesActivation.GroundEnemiesIndex);
+        Assert.Equal(-1, GroundEnemiesActivation.GroundEnemiesIndexwave2);
+        ClearWave(2);
         Do("wait 0.1");
+        Assert.Equal(4, GroundEnemiesActivation.GroundEnemiesIndexwave2);
         Assert.Equal("WELLDONE", TextOf("MessageText0"));
         Assert.True(Active("MessageText1") && InputControl.lockControls);
         Do("wait 2");
@@ -261,16 +248,21 @@ public class MissionTests : GameTest
     }
 
     [Theory]
-    [InlineData(2, 3000, "Mission3ActivationStatus", "MP5unlocked")]
-    [InlineData(3, 5000, "Mission4ActivationStatus", "M4unlocked")]
-    [InlineData(4, 6000, "Mission5ActivationStatus", "M4unlocked")]
-    [InlineData(5, 7000, "Mission6ActivationStatus", "ShotGununlocked")]
-    [InlineData(6, 8000, null, null)]
-    public void EachLevelPaysItsRewardAndUnlocksTheNextMissionAndAGun(int level, int reward, string mission, string gun)
+    [InlineData(2, 4, 5, 3000, "Mission3ActivationStatus", "MP5unlocked")]
+    [InlineData(3, 8, 8, 5000, "Mission4ActivationStatus", "M4unlocked")]
+    [InlineData(4, 10, 8, 6000, "Mission5ActivationStatus", "M4unlocked")]
+    [InlineData(5, 13, 13, 7000, "Mission6ActivationStatus", "ShotGununlocked")]
+    [InlineData(6, 15, 16, 8000, null, null)]
+    public void EachLevelsWavesStopAtTheirCapsAndItsWinPaysAndUnlocks(int level, int cap1, int cap2, int reward, string mission, string gun)
     {
         PlayerPrefs.SetInt("SnipperGununlocked", 1);
         StartLevel(level, "onSinpperGunbtnClick");
-        ClearLevel();
+        ClearWave(1);
+        Assert.Equal(cap1, GroundEnemiesActivation.GroundEnemiesIndex);
+        ClearWave(2);
+        Do("wait 0.1");
+        Assert.Equal(cap1, GroundEnemiesActivation.GroundEnemiesIndex);
+        Assert.Equal(cap2, GroundEnemiesActivation.GroundEnemiesIndexwave2);
         Do("wait 4");
         Assert.Equal(reward, PlayerPrefs.GetInt("totalCoins"));
         if (mission != null) Assert.Equal(1, PlayerPrefs.GetInt(mission));
