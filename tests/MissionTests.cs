@@ -233,7 +233,9 @@ public class MissionTests : GameTest
         LevelLoadFade fade = Get<LevelLoadFade>("LevelLoadFade(Clone)");
         Assert.Equal(Color.black.r, fade.coverColor.r);
         Assert.InRange(fade.coverColor.a, 0f, 0.05f);
-        Do("wait 0.9");
+        Do("wait 0.5");
+        Assert.InRange(fade.coverColor.a, 0.08f, 0.12f);
+        Do("wait 0.4");
         Assert.True(Active("MissionCompletePanel") && !Active("MainPanel0"));
         Assert.Equal(2100, PlayerPrefs.GetInt("totalCoins"));
         Assert.Equal(1, PlayerPrefs.GetInt("Mission2ActivationStatus"));

@@ -232,7 +232,6 @@ namespace UnityEngine
         {
             WaitForSeconds _ => Time.time >= c.resumeTime,
             AsyncOperation load => load.isDone,
-            Coroutine other => other.done,
             _ => true
         });
 
@@ -249,7 +248,6 @@ namespace UnityEngine
             }
             if (!more)
             {
-                c.done = true;
                 coroutines.Remove(c);
                 return;
             }

@@ -31,7 +31,6 @@ namespace UnityEngine
         internal object waitingFor;
         internal int resumeFrame;
         internal float resumeTime;
-        internal bool done;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
