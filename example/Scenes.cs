@@ -77,8 +77,9 @@ public static partial class Scenes
     static void Splash()
     {
         GameObject splash = Obj("Splash");
-        splash.AddComponent<PluginTest>().loadingBar = Add<Image>("LoadingBar", splash);
-        splash.GetComponent<PluginTest>().loadingBar.fillAmount = 0f;
+        Image bar = Add<Image>("LoadingBar", splash);
+        bar.fillAmount = 0f;
+        splash.AddComponent<PluginTest>().loadingBar = bar;
         var ads = Obj("Ads").AddComponent<adInitialize>();
         Serialize(ads, "BannerId", "banner-test-id");
         Serialize(ads, "InterstitialId", "interstitial-test-id");
