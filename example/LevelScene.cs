@@ -77,9 +77,9 @@ public static partial class Scenes
         game.coinsDeducted = Objs("CoinsDeducted", 2, hud, false);
         game.textOutOfAmmo = Adds<Text>("MessageText", hudPair, false).Select(t => t.gameObject).ToArray();
         game.guiControls = movement.guiControls = WithAnimator(Objs("Controls", 2, hud));
-        game.guiControlsbtns = movement.guiControlsbtns = WithAnimator(new[] { Obj("ControlButtons", hud) })[0];
+        game.guiControlsbtns = movement.guiControlsbtns = Add<Animator>("ControlButtons", hud).gameObject;
         movement.mainpanel = game.mainPanel[0];
-        game.shopBtn = WithAnimator(new[] { Obj("ShopBtn", hud) })[0];
+        game.shopBtn = Add<Animator>("ShopBtn", hud).gameObject;
         game.coinsBarText = Add<Text>("CoinsBar", hud).gameObject;
         game.coinsBarTextChinese = Add<Text>("CoinsBarChinese", hud).gameObject;
         game.cursorCanvas = Obj("CursorCanvas", hud, false);

@@ -189,7 +189,7 @@ namespace UnityEngine
             {
                 building = false;
             }
-            foreach (GameObject go in objects.ToArray()) Awaken(go);
+            foreach (GameObject root in objects.Where(o => o.transform.parent is null).ToArray()) Awaken(root);
         }
 
         static MonoBehaviour[] Behaviours() => objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
