@@ -129,6 +129,7 @@ public class GamePlayManager : MonoBehaviour {
         GroundEnemiesActivation.GroundEnemiesIndexwave2 = -1;
         isNextMission = false;
         isShop = false;
+        InputControl.lockControls = false;
        
         // NoOfEnemiesKilled starts equal to the total. The HUD shows it as "NoOfEnemiesKilled /
         // TotalNoOfEnemies", so for example level 1 starts at "12 / 12". Levels outside 1 to 6
@@ -503,12 +504,12 @@ public class GamePlayManager : MonoBehaviour {
             }
             // The store is closed by Escape only when its purchase popup is not open. The next
             // check closes the popup first, so one Escape press never closes both.
-            if (Input.GetKeyDown(KeyCode.Escape) && storePanel.activeInHierarchy && !purchasePopUp.activeInHierarchy)
+            if (Input.GetKeyDown(KeyCode.Escape) && (storePanel.activeInHierarchy || storePanelChinese.activeInHierarchy) && !purchasePopUp.activeInHierarchy && !purchasePopUpChinese.activeInHierarchy)
             {
                 backFromStorePanel();
                 InputControl.lockControls = false;
             }
-            if (Input.GetKeyDown(KeyCode.Escape) && purchasePopUp.activeInHierarchy)
+            if (Input.GetKeyDown(KeyCode.Escape) && (purchasePopUp.activeInHierarchy || purchasePopUpChinese.activeInHierarchy))
             {
                 onPurchasePopUpCrossBtnClick();
             }
@@ -738,8 +739,17 @@ public class GamePlayManager : MonoBehaviour {
         }
         else if(WeaponBehavior.enemiesKillCounter==GameConstants.TARGET_KILLS_MISSION_LEVEL_6 && MenuController.CurrentLevel==6)
         {
-            // The text is not assigned for level 6. The label shows whatever text it already held,
-            // or its scene default, when it is activated.
+            if (Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.ChineseSimplified || Application.systemLanguage == SystemLanguage.ChineseTraditional)
+            {
+                textOutOfAmmo[0].GetComponent<Text>().text = "做得好";
+                textOutOfAmmo[1].GetComponent<Text>().text = "做得好";
+
+            }
+            else
+            {
+                textOutOfAmmo[0].GetComponent<Text>().text = "WELLDONE";
+                textOutOfAmmo[1].GetComponent<Text>().text = "WELLDONE";
+            }
             textOutOfAmmo[0].SetActive(true);
             textOutOfAmmo[1].SetActive(true);
             if (!isMissionCompleteOccured)
@@ -1288,6 +1298,10 @@ public class GamePlayManager : MonoBehaviour {
         // Re-arms missionfailed. Without this, a second death after a revive would never set
         // isMissionFailed, because missionfailed only acts while once is true.
         once = true;
+        // Drops the failure calls queued since the death and its fade, so a later death fades and fails again.
+        CancelInvoke("missionfailed");
+        Destroy(fadeIn, 0.0f);
+        isFadeIn = false;
     }
     void MissionFailedDialog()
     {
@@ -1381,8 +1395,8 @@ public class GamePlayManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// The button pause only shows the English pause panels and does not schedule the time slowdown
-    /// or lock the weapon camera the way the Escape pause does. The ads and control lock are still
+    /// The button pause shows the pause panels of the device's language but does not schedule the
+    /// time slowdown or lock the weapon camera the way the Escape pause does. The ads and control lock are still
     /// applied by Update, because isGamePause is set.
     /// </summary>
     public void onPauseBtnClick()
@@ -1396,8 +1410,16 @@ public class GamePlayManager : MonoBehaviour {
             GetComponent<AudioSource>().PlayOneShot(btnClickSound, 2);
         }
         GetComponent<AudioSource>().Pause();
-        pausePaneleng[0].SetActive(true);
-        pausePaneleng[1].SetActive(true);
+        if (Application.systemLanguage == SystemLanguage.Chinese|| Application.systemLanguage == SystemLanguage.ChineseSimplified || Application.systemLanguage == SystemLanguage.ChineseTraditional)
+        {
+            pausePanelch[0].SetActive(true);
+            pausePanelch[1].SetActive(true);
+        }
+        else
+        {
+            pausePaneleng[0].SetActive(true);
+            pausePaneleng[1].SetActive(true);
+        }
         AnimationController.isPause = true;
         crossHair.SetActive(false);
 
@@ -1440,8 +1462,7 @@ public class GamePlayManager : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Unlike the Escape resume, this button hides only pausePanel, pausePanelChinese and, inside
-    /// the reload check, the English pause panels. The Chinese pause panels stay active.
+    /// Like the Escape resume, this button hides the pause panels of both languages.
     /// </summary>
     public void onResumeBtnClick()
     {
@@ -1453,16 +1474,17 @@ public class GamePlayManager : MonoBehaviour {
         fpsWeapons.SetActive(true);
         pausePanel.SetActive(false);
         pausePanelChinese.SetActive(false);
+        pausePanelch[0].SetActive(false);
+        pausePanelch[1].SetActive(false);
+        pausePaneleng[0].SetActive(false);
+        pausePaneleng[1].SetActive(false);
         guiDialogs.GetComponent<FollowCameraTransform>().enabled = false;
         checkforRotationTransform = true;
-        // With the reload prompt up, the main panel and the English pause panels are left as they
-        // are and lockControls stays set.
+        // With the reload prompt up, the main panel is left hidden and lockControls stays set.
         if (!PlayerMovement.isReloadGunText)
         {
             mainPanel[0].SetActive(true);
             mainPanel[1].SetActive(true);
-            pausePaneleng[0].SetActive(false);
-            pausePaneleng[1].SetActive(false);
             InputControl.lockControls = false;
         }
 

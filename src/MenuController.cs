@@ -367,7 +367,7 @@ public class MenuController : MonoBehaviour {
 				// Escape only backs out of the store when no purchase popup is showing and the
 				// store was reached through StartMissionBtn, which set isGuns. isGuns is cleared
 				// 0.1 s later, after gunspanelhide has run.
-				if (!purchasePopUp.activeInHierarchy && isGuns)
+				if (!purchasePopUp.activeInHierarchy && !purchasePopUpChinese.activeInHierarchy && isGuns)
                 {
                     Invoke("gunspanelhide",0f);
 					Invoke("isgunsfalse",0.1f);
@@ -375,7 +375,7 @@ public class MenuController : MonoBehaviour {
             }
 
         }
-		if(purchasePopUp.activeInHierarchy)
+		if(purchasePopUp.activeInHierarchy || purchasePopUpChinese.activeInHierarchy)
         {
             if (Input.GetKeyDown(KeyCode.Escape))
             {
@@ -387,7 +387,7 @@ public class MenuController : MonoBehaviour {
 
         // Escape on the bare main menu opens the quit panel. Ads are only requested outside the
         // editor, and the music is paused rather than stopped, so it can resume where it left off.
-        if(!SettingsPanel.activeInHierarchy && !SettingsPanelChinese.activeInHierarchy && !QuitPanel.activeInHierarchy && !QuitPanelChinese.activeInHierarchy  && !MissionPanel.activeInHierarchy && !StorePanel.activeInHierarchy && !selectControlScreen.activeInHierarchy)
+        if(!SettingsPanel.activeInHierarchy && !SettingsPanelChinese.activeInHierarchy && !QuitPanel.activeInHierarchy && !QuitPanelChinese.activeInHierarchy  && !MissionPanel.activeInHierarchy && !MissionPanelChinese.activeInHierarchy && !StorePanel.activeInHierarchy && !StorePanelChinese.activeInHierarchy && !selectControlScreen.activeInHierarchy)
         {
             if (Input.GetKeyDown(KeyCode.Escape))
             {
@@ -399,9 +399,7 @@ public class MenuController : MonoBehaviour {
               
                 this.GetComponent<AudioSource>().Pause();
                 
-                // Only the plain Chinese value picks the Chinese quit panel here; the other checks
-                // also accept the Simplified and Traditional values.
-                if(Application.systemLanguage == SystemLanguage.Chinese){
+                if(Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.ChineseSimplified || Application.systemLanguage == SystemLanguage.ChineseTraditional){
                     QuitPanelChinese.SetActive(true);
                 }else{
                     QuitPanel.SetActive(true);   
@@ -568,8 +566,7 @@ public class MenuController : MonoBehaviour {
 
     public void onSettingsBtnClick(){
 
-        // Only the plain Chinese value selects the Chinese settings panel here.
-        if(Application.systemLanguage == SystemLanguage.Chinese){
+        if(Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.ChineseSimplified || Application.systemLanguage == SystemLanguage.ChineseTraditional){
             SettingsPanelChinese.SetActive(true);
         }else{
             SettingsPanel.SetActive(true);
@@ -823,6 +820,7 @@ public class MenuController : MonoBehaviour {
         {
 			missionWindows[i].SetActive(false);
 			missionObjectives[i].SetActive(false);
+			missionObjectivesChinese[i].SetActive(false);
 	    }
 		startMissionBtn.SetActive(false);
 		missionBtns[0].GetComponent<Animator>().enabled = true;

@@ -29,6 +29,9 @@ public class AdSceneTests : GameTest
         Assert.Equal(2, Count("Loaded scene 2 "));
         Assert.Equal(1, MenuController.CurrentLevel);
         Assert.Equal(1, Count("Loaded scene 8 "));
+        Do("look NextPointView", "press Fire1", "press Escape");
+        Assert.Equal("9 / 50", TextOf("BulletsText0"));
+        Assert.True(GamePlayManager.isGamePause);
     }
 
     [Fact]

@@ -52,6 +52,8 @@ public class MenuTests : GameTest
         Do("tap onPlayBtnClick", "wait 8.1", "tap OnMission1BtnClick");
         Assert.True(Active("MissionPanelChinese") && !Active("MissionPanel"));
         Assert.True(Active("MissionObjectiveChinese0") && Find("RecommendedWeaponChinese1").activeSelf);
+        Do("tap BackBtnFromMissionPanel");
+        Assert.False(Find("MissionObjectiveChinese0").activeSelf);
     }
 
     [Fact]
@@ -248,28 +250,32 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void OnlyThePlainChineseLanguageGetsTheChineseQuitPanel()
+    public void EveryChineseLanguageGetsTheChineseQuitAndSettingsPanels()
     {
-        Do("lang ChineseTraditional");
+        Do("lang ChineseSimplified");
         ToMenu();
         Do("press Escape");
-        Assert.True(Active("QuitPanel") && !Active("QuitPanelChinese"));
-        Assert.False(Active("MainPanelChinese0"));
+        Assert.True(Active("QuitPanelChinese") && !Active("QuitPanel"));
+        Do("press Escape", "tap onSettingsBtnClick");
+        Assert.True(Active("SettingsPanelChinese") && !Active("SettingsPanel"));
     }
 
-    [Fact]
-    public void EscapeClosesSettingsMissionsTheStoreAndThePopUp()
+    [Theory]
+    [InlineData("English", "")]
+    [InlineData("Chinese", "Chinese")]
+    public void EscapeClosesSettingsMissionsTheStoreAndThePopUp(string language, string panel)
     {
+        Do("lang " + language);
         ToMenu();
         Do("tap onSettingsBtnClick", "press Escape", "wait 0.1");
-        Assert.True(!Active("SettingsPanel") && Active("MainPanel0") && !Active("QuitPanel"));
+        Assert.True(!Active("SettingsPanel" + panel) && Active("MainPanel" + panel + "0") && !Active("QuitPanel" + panel));
         Do("tap onPlayBtnClick", "wait 8.1", "tap OnMission1BtnClick", "tap StartMissionBtn", "tap onAK47btnClick");
         Do("press Escape", "wait 0.1");
-        Assert.True(!Active("PurchasePopUp") && Active("StorePanel"));
+        Assert.True(!Active("PurchasePopUp" + panel) && Active("StorePanel" + panel) && !Active("QuitPanel" + panel));
         Do("press Escape", "wait 0.1");
-        Assert.True(!Active("StorePanel") && Active("MissionPanel"));
+        Assert.True(!Active("StorePanel" + panel) && Active("MissionPanel" + panel));
         Do("wait 0.2", "press Escape", "wait 0.2");
-        Assert.True(!Active("MissionPanel") && Active("MainPanel0") && !Active("QuitPanel"));
+        Assert.True(!Active("MissionPanel" + panel) && Active("MainPanel" + panel + "0") && !Active("QuitPanel" + panel));
     }
 
     [Theory]

@@ -207,10 +207,10 @@ public class MissionTests : GameTest
         Do("lang Chinese");
         StartLevel(1);
         Do("tap onPauseBtnClick", "wait 0.1");
-        Assert.True(Active("PausePanel0") && !Active("PausePanelChinese0") && !Active("MainPanel1"));
+        Assert.True(Active("PausePanelChinese0") && !Active("PausePanel0") && !Active("MainPanel1"));
         Assert.True(GamePlayManager.isGamePause && InputControl.lockControls && AnimationController.isPause);
         Do("tap onResumeBtnClick", "wait 0.1");
-        Assert.True(!Active("PausePanel0") && Active("MainPanel1"));
+        Assert.True(!Active("PausePanelChinese0") && !Active("PausePanelChinese1") && Active("MainPanel1"));
         Assert.False(GamePlayManager.isGamePause || InputControl.lockControls || AnimationController.isPause);
         Do("press Escape", "wait 0.1");
         Assert.True(Active("PausePanelChinese0") && !Active("PausePanel0"));
@@ -265,6 +265,7 @@ public class MissionTests : GameTest
         Do("wait 0.1");
         Assert.Equal(cap1, GroundEnemiesActivation.GroundEnemiesIndex);
         Assert.Equal(cap2, GroundEnemiesActivation.GroundEnemiesIndexwave2);
+        Assert.Equal("WELLDONE", TextOf("MessageText0"));
         Do("wait 4");
         Assert.Equal(reward, PlayerPrefs.GetInt("totalCoins"));
         if (mission != null) Assert.Equal(1, PlayerPrefs.GetInt(mission));
@@ -298,6 +299,9 @@ public class MissionTests : GameTest
         Assert.True(Active("HealthBar0") && Active("FPSWeapons"));
         Assert.Equal("", TextOf("MessageText0"));
         Assert.Equal(Get<GamePlayManager>("GamePlayManager").playerHealthSprites[9], Get<Image>("Health0").sprite);
+        Do("wait 3");
+        Assert.False(GamePlayManager.isMissionFailed || Active("MissionFailedPanel") || Active("LevelLoadFade(Clone)"));
+        Assert.Equal(2, Application.loadedLevel);
     }
 
     [Fact]
@@ -326,14 +330,17 @@ public class MissionTests : GameTest
         Assert.True(!Active("StorePanel") && !InputControl.lockControls);
     }
 
-    [Fact]
-    public void EscapeInTheStoreClosesThePopUpFirstThenTheStore()
+    [Theory]
+    [InlineData("English", "")]
+    [InlineData("Chinese", "Chinese")]
+    public void EscapeInTheStoreClosesThePopUpFirstThenTheStore(string language, string panel)
     {
+        Do("lang " + language);
         StartLevel(1);
         Do("tap OnShopBtnClick", "tap onSinpperGunbtnClick", "press Escape");
-        Assert.True(Active("StorePanel") && !Active("PurchasePopUp"));
+        Assert.True(Active("StorePanel" + panel) && !Active("PurchasePopUp" + panel));
         Do("press Escape");
-        Assert.False(Active("StorePanel") || InputControl.lockControls || GamePlayManager.isGamePause);
+        Assert.False(Active("StorePanel" + panel) || InputControl.lockControls || GamePlayManager.isGamePause);
     }
 
     [Fact]

@@ -11,6 +11,8 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.invokes.Add(new Host.Invocation(this, methodName, Time.time + time, repeatRate));
 
+        public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+
         /// <summary>Runs the routine at once up to its first yield.</summary>
         public Coroutine StartCoroutine(IEnumerator routine)
         {
