@@ -328,6 +328,10 @@ public class MissionTests : GameTest
         Assert.True(Gun(3).haveWeapon && !Gun(6).haveWeapon);
         Do("tap OnShopBtnClick", "tap backFromStorePanel");
         Assert.True(!Active("StorePanel") && !InputControl.lockControls);
+        Assert.Equal("30 / 90", TextOf("BulletsText0"));
+        EmptyGun();
+        Do("wait 0.1");
+        Assert.Equal("10 / 50", TextOf("BulletsText0"));
     }
 
     [Theory]
