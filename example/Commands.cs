@@ -70,6 +70,7 @@ public static class Commands
     {
         GameObject target = GameObject.Find(name);
         if (target == null) return "no active object " + name;
+        if (Camera.main == null) return "no main camera";
         Camera.main.transform.LookAt(target.transform.position);
         return "";
     }

@@ -39,7 +39,10 @@ public static partial class Scenes
         movement.ep.wayPoints[0].transform.position = WayPoint;
         movement.camRot = cam.AddComponent<CamMovement>();
         movement.camRot.enabled = false;
-        cam.AddComponent<TransformNextPoint>().transfrmRotationAfterNextPt = Obj("NextPointView").transform;
+        // After the move between the waves the camera turns toward the first of the second wave, at bearing -60.
+        Transform nextPointView = Obj("NextPointView").transform;
+        nextPointView.rotation = Quaternion.Euler(new Vector3(0f, -60f, 0f));
+        cam.AddComponent<TransformNextPoint>().transfrmRotationAfterNextPt = nextPointView;
         cam.AddComponent<GyroController1>();
         cam.AddComponent<gyroactive>();
         movement.fpsCam = cam;

@@ -7,24 +7,20 @@ public class LevelLoadFade : MonoBehaviour
 {
     public Color coverColor;
     private float fadeStart, fadeLength;
-    private bool startOpaque;
 
     /// <summary>
-    /// Fades the cover in from clear over fadeLength seconds, or out from opaque when startOpaque
-    /// is set.
+    /// Fades the cover in from clear over fadeLength seconds.
     /// </summary>
     public void FadeAndLoadLevel(Color color, float fadeLength, bool startOpaque)
     {
         coverColor = color;
         fadeStart = Time.time;
         this.fadeLength = fadeLength;
-        this.startOpaque = startOpaque;
         Update();
     }
 
     void Update()
     {
-        float t = Mathf.Clamp01((Time.time - fadeStart) / fadeLength);
-        coverColor.a = startOpaque ? 1f - t : t;
+        coverColor.a = Mathf.Clamp01((Time.time - fadeStart) / fadeLength);
     }
 }

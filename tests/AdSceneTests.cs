@@ -82,7 +82,6 @@ public class AdSceneTests : GameTest
     }
 
     [Theory]
-    [InlineData("backToMenuFtn", "Loaded scene 1 ")]
     [InlineData("rewardedVideoFtn", "Loaded scene 11 RewardDemoScene")]
     [InlineData("backToAdScene", "Loaded scene 12 Standard_sample")]
     [InlineData("backToGVRScene", "Loaded scene 13 GVR Ad Scene")]

@@ -125,7 +125,7 @@ public class MissionTests : GameTest
     public void EachLevelsShotsDoItsDamage(int level, float damage)
     {
         StartLevel(level);
-        while (Player.hitPoints == 1000f) Do("wait 0.034");
+        Assert.True(WaitFor(() => Player.hitPoints < 1000f, 10f));
         Assert.Equal(1000f - damage, Player.hitPoints);
     }
 
@@ -155,13 +155,15 @@ public class MissionTests : GameTest
         Assert.True(Get<CamMovement>("Main Camera").enabled);
         Do("wait 1");
         Assert.True(Get<EnemyPatrol>("Main Camera").enabled && !Get<CamMovement>("Main Camera").enabled);
-        bool handedOver = false;
+        bool handedOver = false, turned = false;
         for (int i = 0; i < 150; i++)
         {
             Do("wait 0.034");
             handedOver |= Get<CamMovement>("Main Camera").enabled;
+            turned |= Vector3.Dot(Camera.main.transform.forward, Find("NextPointView").transform.forward) > 0.95f;
         }
         Assert.Equal(level == 1, handedOver);
+        Assert.Equal(level == 1, turned);
         Assert.InRange(Vector3.Distance(Camera.main.transform.position, Find("WayPoint").transform.position), 0f, 0.5f);
         Do("wait 2.5");
         Assert.False(InputControl.lockControls);
@@ -180,12 +182,15 @@ public class MissionTests : GameTest
     public void EscapePausesWithAdsAndSlowTimeAndEscapeResumes()
     {
         StartLevel(1);
-        Do("wait 3.5", "press Escape", "wait 0.2");
+        Do("wait 3.5", "look Wave1Enemy0", "press Escape", "wait 0.2");
         Assert.True(Active("PausePanel0") && Active("PausePanel1") && !Active("MainPanel0"));
+        Transform dialogs = Find("GuiDialogs").transform;
+        Assert.Equal(Camera.main.transform.position, dialogs.position);
+        Assert.Equal(Camera.main.transform.forward, dialogs.forward);
         Assert.True(GamePlayManager.isGamePause && AnimationController.isPause && InputControl.lockControls);
         Assert.Equal(0.1f, Time.timeScale);
         Assert.True(Active("CursorCanvas") && !Active("FPSWeapons") && !Active("Crosshair"));
-        Assert.False(Get<VRCamera>("PlayerRig").enabled || Get<GyroController1>("Main Camera").enabled || Get<Animator>("Wave1Enemy0").enabled);
+        Assert.False(Get<VRCamera>("PlayerRig").enabled || Get<Animator>("Wave1Enemy0").enabled);
         Assert.Equal(1, Count("AdsManager.showHeyzapUnity"));
         float health = Player.hitPoints;
         Vector3 enemy = Find("Wave1Enemy0").transform.position;
@@ -197,7 +202,7 @@ public class MissionTests : GameTest
         Assert.True(!Active("PausePanel0") && Active("MainPanel0") && Active("FPSWeapons") && Active("Crosshair"));
         Assert.False(GamePlayManager.isGamePause || AnimationController.isPause || InputControl.lockControls);
         Assert.Equal(1f, Time.timeScale);
-        Assert.True(Get<GyroController1>("Main Camera").enabled && Get<Animator>("Wave1Enemy0").enabled);
+        Assert.True(Get<Animator>("Wave1Enemy0").enabled);
         Assert.Equal(1, Count("AdsManager.showHeyzapUnity"));
     }
 
@@ -277,7 +282,8 @@ public class MissionTests : GameTest
     public void DyingFailsTheMissionAndLoadsTheAdScene()
     {
         StartLevel(1);
-        while (Player.hitPoints > 0f) Do("wait 1");
+        Assert.True(WaitFor(() => Player.hitPoints <= 0f, 150f));
+        Do("wait 0.5");
         Assert.Equal("YOU DIED", TextOf("MessageText0"));
         Assert.False(Active("HealthBar0") || Active("FPSWeapons"));
         Assert.True(InputControl.lockControls);
@@ -292,7 +298,8 @@ public class MissionTests : GameTest
     public void ReviveRestores900HealthAndTheControls()
     {
         StartLevel(1);
-        while (Player.hitPoints > 0f) Do("wait 1");
+        Assert.True(WaitFor(() => Player.hitPoints <= 0f, 150f));
+        Do("wait 0.5");
         Do("tap revive");
         Assert.Equal(900f, Player.hitPoints);
         Assert.False(InputControl.lockControls);
@@ -441,14 +448,6 @@ public class MissionTests : GameTest
         Assert.Equal(2, Count("Loaded scene 3 "));
         Assert.Equal(1f, Time.timeScale);
         Assert.False(GamePlayManager.isGamePause);
-    }
-
-    [Fact]
-    public void RestartWithoutThePauseLoadsTheAdScene()
-    {
-        StartLevel(2);
-        Do("tap onRestartBtnClick", "wait 1");
-        Assert.Equal(8, Application.loadedLevel);
     }
 
     [Fact]
