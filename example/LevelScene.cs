@@ -15,7 +15,7 @@ public static partial class Scenes
     /// <summary>The guns by weaponOrder slot: magazine, ammo in reserve, reload seconds; slots 0, 1 and 7 stay empty.</summary>
     static readonly (string name, int clip, int ammo, float reload)[] Guns =
     {
-        ("EmptySlot0", 0, 0, 0f), ("EmptySlot1", 0, 0, 0f), ("M1911", 10, 50, 1f), ("M4", 30, 90, 2f), ("ShotGun", 6, 24, 2f),
+        ("EmptySlot0", 0, 0, 0f), ("EmptySlot1", 0, 0, 0f), ("M1911", 10, 50, 1f), ("M4", 30, 90, 2f), ("ShotGun", 6, 90, 2f),
         ("MP5", 30, 90, 2f), ("AK47", 30, 90, 2f), ("EmptySlot7", 0, 0, 0f), ("Sniper", 10, 30, 2f)
     };
 

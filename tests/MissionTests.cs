@@ -46,13 +46,24 @@ public class MissionTests : GameTest
     }
 
     [Fact]
+    public void MissionSixIsWonWithTheShotgunItForces()
+    {
+        PlayerPrefs.SetInt("missionsWeapon", 1);
+        StartLevel(6);
+        ClearLevel();
+        Do("wait 0.1");
+        Assert.Equal("WELLDONE", TextOf("MessageText0"));
+        Assert.Equal(4, Weapons.currentWeapon);
+    }
+
+    [Fact]
     public void TheGunChosenInTheMenuIsEquipped()
     {
         PlayerPrefs.SetInt("ShotGununlocked", 1);
         StartLevel(1, "onShotGunbtnClick");
         Assert.Equal(4, Weapons.currentWeapon);
         Assert.True(Active("ShotGun") && !Active("M1911"));
-        Assert.Equal("6 / 24", TextOf("BulletsText0"));
+        Assert.Equal("6 / 90", TextOf("BulletsText0"));
     }
 
     [Fact]
