@@ -196,9 +196,11 @@ public class EnemiesDeath : MonoBehaviour
             }
 
             // This part runs on every frame while the enemy is dead. Disabling EnemyAI stops its
-            // Update. The frozen, kinematic body stays put for the death animation, and turning
-            // off the collider lets later rays pass through.
+            // Update, and cancelling its repeating shot stops the dead enemy firing. The frozen,
+            // kinematic body stays put for the death animation, and turning off the collider lets
+            // later rays pass through.
             GetComponent<EnemyAI>().enabled = false;
+            GetComponent<EnemyAI>().CancelInvoke("EnemyRaycasting");
             GetComponent<AnimationController>().UpdateAnimation(AnimationType.Death);
             GetComponent<EnemyAI>().localSpeed = 0.0f;
             GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX |

@@ -285,7 +285,7 @@ public class EnemyAI : MonoBehaviour
         }
 
         // The repeating shot starts once for this enemy's lifetime and fires every 0.5 s. It is
-        // not cancelled here, so it keeps firing while the enemy walks.
+        // not cancelled here, so it keeps firing while the enemy walks; EnemiesDeath cancels it.
         if (!isAttackAnimationStart)
         {
             InvokeRepeating("EnemyRaycasting", 0, 0.5f);

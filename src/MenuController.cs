@@ -433,7 +433,7 @@ public class MenuController : MonoBehaviour {
         // opened it, because the opening branch returns from Update.
         if(!SettingsPanel.activeInHierarchy && !SettingsPanelChinese.activeInHierarchy && !MissionPanel.activeInHierarchy)
         {
-            if(!StorePanel.activeInHierarchy || StorePanelChinese.activeInHierarchy)
+            if(!StorePanel.activeInHierarchy && !StorePanelChinese.activeInHierarchy)
             {
                 if(QuitPanel.activeInHierarchy || QuitPanelChinese.activeInHierarchy)
                 {

@@ -241,6 +241,7 @@ public class PlayerMovement : MonoBehaviour
 
 	void mouselook(){
 		fpsCam.GetComponent<EnemyPatrol>().enabled=false;
+		fpsCam.GetComponent<SmoothMouseLook>().enabled=true;
 		fpsCam.transform.parent.gameObject.GetComponent<VRCamera>().enabled=true;
 		crossHair.SetActive(true);
 	}

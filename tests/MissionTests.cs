@@ -124,6 +124,10 @@ public class MissionTests : GameTest
         Assert.InRange(Vector3.Distance(enemy.transform.position, Find("Wave1Enemy0Point2").transform.position), 0f, 0.5f);
         Do("wait 6");
         Assert.InRange(Vector3.Distance(enemy.transform.position, Find("Wave1Enemy0Point1").transform.position), 0f, 0.5f);
+        Kill("Wave1Enemy0");
+        health = Player.hitPoints;
+        Do("wait 1");
+        Assert.Equal(health, Player.hitPoints);
     }
 
     [Theory]
@@ -178,7 +182,7 @@ public class MissionTests : GameTest
         Assert.InRange(Vector3.Distance(Camera.main.transform.position, Find("WayPoint").transform.position), 0f, 0.5f);
         Do("wait 2.5");
         Assert.False(InputControl.lockControls);
-        Assert.True(Active("Crosshair") && Get<VRCamera>("PlayerRig").enabled && !Get<EnemyPatrol>("Main Camera").enabled);
+        Assert.True(Active("Crosshair") && Get<VRCamera>("PlayerRig").enabled && Get<SmoothMouseLook>("Main Camera").enabled && !Get<EnemyPatrol>("Main Camera").enabled);
         Assert.False(Active("NextPosEnemy"));
         Do("wait 3");
         Assert.True(Active("NextPosEnemy0") && PlayerMovement.isEnemyScndWave);
