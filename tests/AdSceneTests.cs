@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene 8 and the ad demo scenes: jobs 21 to 24; and the score label of job 27.</summary>
+/// <summary>Scene 8 and the ad demo scenes: the ads between missions, the scene buttons, the reward-ad cube and its notification; and the score label.</summary>
 public class AdSceneTests : GameTest
 {
     static void LoseLevel(int level)

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Scene 1, the menu: jobs 3 to 10 and 25.</summary>
+/// <summary>Scene 1, the menu: its panels, store, settings, Escape, links and scroll buttons.</summary>
 public class MenuTests : GameTest
 {
     static AudioSource Music => Get<AudioSource>("MenuController");

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Scenes 2 to 7, a mission: jobs 11 to 20 and 26.</summary>
+/// <summary>Scenes 2 to 7, a mission: its start, enemies, waves, pause, outcomes, store, ammo and gyro.</summary>
 public class MissionTests : GameTest
 {
     static FPSPlayer Player => Get<FPSPlayer>("PlayerBody");

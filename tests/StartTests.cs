@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Scene 0: the splash (job 1) and the ad set-up with its buttons (job 2).</summary>
+/// <summary>Scene 0: the splash and the ad set-up with its buttons.</summary>
 public class StartTests : GameTest
 {
     [Fact]
