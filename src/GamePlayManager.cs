@@ -136,13 +136,13 @@ public class GamePlayManager : MonoBehaviour {
         // leave both values at their previous value.
         if (MenuController.CurrentLevel == 1)
         {
-            NoOfEnemiesKilled = 12;
-            TotalNoOfEnemies = 12;
+            NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_1;
+            TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_1;
         }
         else if (MenuController.CurrentLevel == 2)
         {
-            NoOfEnemiesKilled = 15;
-            TotalNoOfEnemies = 15;
+            NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_2;
+            TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_2;
             // missionsWeapon is set to 1 by both the complete and the failed dialogs. It is
             // consumed here once, and only for levels 2 to 6, to force the starting gun for this
             // level. The preset is then cleared so a later Start in the same level keeps the
@@ -158,8 +158,8 @@ public class GamePlayManager : MonoBehaviour {
         }
         else if (MenuController.CurrentLevel == 3)
         {
-            NoOfEnemiesKilled =20;
-            TotalNoOfEnemies = 20;
+            NoOfEnemiesKilled =GameConstants.TARGET_KILLS_MISSION_LEVEL_3;
+            TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_3;
             if (PlayerPrefs.GetInt("missionsWeapon") == 1)
             {
                 playerWeaponsScript.weaponOrder[2].gameObject.GetComponent<WeaponBehavior>().haveWeapon = false;
@@ -169,8 +169,8 @@ public class GamePlayManager : MonoBehaviour {
         }
         else if (MenuController.CurrentLevel == 4)
         {
-            NoOfEnemiesKilled = 22;
-            TotalNoOfEnemies = 22;
+            NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_4;
+            TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_4;
             if (PlayerPrefs.GetInt("missionsWeapon") == 1)
             {
                 playerWeaponsScript.weaponOrder[2].gameObject.GetComponent<WeaponBehavior>().haveWeapon = false;
@@ -180,8 +180,8 @@ public class GamePlayManager : MonoBehaviour {
         }
         else if (MenuController.CurrentLevel == 5)
         {
-            NoOfEnemiesKilled = 30;
-            TotalNoOfEnemies = 30;
+            NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_5;
+            TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_5;
             if (PlayerPrefs.GetInt("missionsWeapon") == 1)
             {
                 playerWeaponsScript.weaponOrder[2].gameObject.GetComponent<WeaponBehavior>().haveWeapon = false;
@@ -192,8 +192,8 @@ public class GamePlayManager : MonoBehaviour {
         }
         else if (MenuController.CurrentLevel == 6)
         {
-             NoOfEnemiesKilled = 35;
-            TotalNoOfEnemies = 35;
+             NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_6;
+            TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_6;
             if(PlayerPrefs.GetInt("missionsWeapon") == 1)
             {
                 playerWeaponsScript.weaponOrder[2].gameObject.GetComponent<WeaponBehavior>().haveWeapon = false;
@@ -779,7 +779,7 @@ public class GamePlayManager : MonoBehaviour {
                 isFadeIn =true;
                 // The fade object is destroyed after 1 second here. MissionCompleteDialog also
                 // destroys it 0.85 s later, whichever happens first.
-                fadeIn = Instantiate(llf, transform.position, transform.rotation) as GameObject;
+                fadeIn = Instantiate(llf, transform.position, transform.rotation);
                fadeIn.GetComponent<LevelLoadFade>().FadeAndLoadLevel(Color.black, 5.0f, false);
                 Destroy(fadeIn, 1);
             }
@@ -857,7 +857,7 @@ public class GamePlayManager : MonoBehaviour {
             InputControl.lockControls = true;
             if (!isFadeIn)
             {
-                fadeIn = Instantiate(llf, transform.position, transform.rotation) as GameObject;
+                fadeIn = Instantiate(llf, transform.position, transform.rotation);
                 fadeIn.GetComponent<LevelLoadFade>().FadeAndLoadLevel(Color.black, 5.0f, false);
                 isFadeIn = true;
 
