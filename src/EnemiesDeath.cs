@@ -75,7 +75,7 @@ public class EnemiesDeath : MonoBehaviour
             if(dieOnce)
             {
                 WeaponBehavior.enemiesKillCounter++;
-                GamePlayManager.NoOfEnemiesKilled--;
+                GamePlayManager.NoOfEnemiesLeft--;
                 dieOnce = false;
 
                 // The first-wave index advances only while the second wave is inactive. It stops

@@ -119,7 +119,7 @@ public class EnemyAI : MonoBehaviour
             {
 
                 WeaponBehavior.enemiesKillCounter++;
-                GamePlayManager.NoOfEnemiesKilled--;
+                GamePlayManager.NoOfEnemiesLeft--;
 
                 GetComponent<EnemiesDeath>().dieOnce = false;
 

@@ -12,7 +12,7 @@ public class GamePlayManager : MonoBehaviour {
     public bool isGameRunningStatus = true;
     public GameObject[] healthbar;
     public bool areControlsAllowedd;
-    public static int NoOfEnemiesKilled;
+    public static int NoOfEnemiesLeft;
     private int TotalNoOfEnemies;
     public GameObject llf;
     private bool isFadeIn;
@@ -131,17 +131,17 @@ public class GamePlayManager : MonoBehaviour {
         isShop = false;
         InputControl.lockControls = false;
        
-        // NoOfEnemiesKilled starts equal to the total. The HUD shows it as "NoOfEnemiesKilled /
+        // NoOfEnemiesLeft starts equal to the total. The HUD shows it as "NoOfEnemiesLeft /
         // TotalNoOfEnemies", so for example level 1 starts at "12 / 12". Levels outside 1 to 6
         // leave both values at their previous value.
         if (MenuController.CurrentLevel == 1)
         {
-            NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_1;
+            NoOfEnemiesLeft = GameConstants.TARGET_KILLS_MISSION_LEVEL_1;
             TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_1;
         }
         else if (MenuController.CurrentLevel == 2)
         {
-            NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_2;
+            NoOfEnemiesLeft = GameConstants.TARGET_KILLS_MISSION_LEVEL_2;
             TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_2;
             // missionsWeapon is set to 1 by both the complete and the failed dialogs. It is
             // consumed here once, and only for levels 2 to 6, to force the starting gun for this
@@ -158,7 +158,7 @@ public class GamePlayManager : MonoBehaviour {
         }
         else if (MenuController.CurrentLevel == 3)
         {
-            NoOfEnemiesKilled =GameConstants.TARGET_KILLS_MISSION_LEVEL_3;
+            NoOfEnemiesLeft =GameConstants.TARGET_KILLS_MISSION_LEVEL_3;
             TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_3;
             if (PlayerPrefs.GetInt("missionsWeapon") == 1)
             {
@@ -169,7 +169,7 @@ public class GamePlayManager : MonoBehaviour {
         }
         else if (MenuController.CurrentLevel == 4)
         {
-            NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_4;
+            NoOfEnemiesLeft = GameConstants.TARGET_KILLS_MISSION_LEVEL_4;
             TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_4;
             if (PlayerPrefs.GetInt("missionsWeapon") == 1)
             {
@@ -180,7 +180,7 @@ public class GamePlayManager : MonoBehaviour {
         }
         else if (MenuController.CurrentLevel == 5)
         {
-            NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_5;
+            NoOfEnemiesLeft = GameConstants.TARGET_KILLS_MISSION_LEVEL_5;
             TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_5;
             if (PlayerPrefs.GetInt("missionsWeapon") == 1)
             {
@@ -192,7 +192,7 @@ public class GamePlayManager : MonoBehaviour {
         }
         else if (MenuController.CurrentLevel == 6)
         {
-             NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_6;
+             NoOfEnemiesLeft = GameConstants.TARGET_KILLS_MISSION_LEVEL_6;
             TotalNoOfEnemies = GameConstants.TARGET_KILLS_MISSION_LEVEL_6;
             if(PlayerPrefs.GetInt("missionsWeapon") == 1)
             {
@@ -401,8 +401,8 @@ public class GamePlayManager : MonoBehaviour {
         }
         currentCoins[0].GetComponent<Text>().text = "" + PlayerPrefs.GetInt("totalCoins");
         currentCoins[1].GetComponent<Text>().text = "" + PlayerPrefs.GetInt("totalCoins");
-        enemiesKilledText[0].GetComponent<Text>().text = "" + NoOfEnemiesKilled+" / "+TotalNoOfEnemies;
-        enemiesKilledText[1].GetComponent<Text>().text = "" + NoOfEnemiesKilled + " / " + TotalNoOfEnemies;
+        enemiesKilledText[0].GetComponent<Text>().text = "" + NoOfEnemiesLeft+" / "+TotalNoOfEnemies;
+        enemiesKilledText[1].GetComponent<Text>().text = "" + NoOfEnemiesLeft + " / " + TotalNoOfEnemies;
 
  
         

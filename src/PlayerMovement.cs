@@ -42,7 +42,7 @@ public class PlayerMovement : MonoBehaviour
 			
 			// Uses equality, not >=, so the sequence starts only on a frame where the count is
 			// exactly this value. moveToNext then keeps it from starting again.
-			if(GamePlayManager.NoOfEnemiesKilled==6 && !isEnemyScndWave && moveToNext){
+			if(GamePlayManager.NoOfEnemiesLeft==6 && !isEnemyScndWave && moveToNext){
 				moveToNext=false;
 				
 				// Delays are seconds from this frame. Controls lock at 0, camRotation runs from 3
@@ -69,9 +69,9 @@ public class PlayerMovement : MonoBehaviour
 		}
 		else if(MenuController.CurrentLevel==2){
 
-			// Same sequence with this level's kill count and delays. On every level cammove is
+			// Same sequence with this level's count of enemies left and delays. On every level cammove is
 			// scheduled before enemiesnextwave, so input is unlocked before the wave appears.
-			if(GamePlayManager.NoOfEnemiesKilled==8 && !isEnemyScndWave && moveToNext ){
+			if(GamePlayManager.NoOfEnemiesLeft==8 && !isEnemyScndWave && moveToNext ){
 				moveToNext=false;
 				Invoke("animatorcontrols",0);
 				Invoke("fpsmovement",4);
@@ -93,7 +93,7 @@ public class PlayerMovement : MonoBehaviour
 		}
 		else if(MenuController.CurrentLevel==3){
 
-			if(GamePlayManager.NoOfEnemiesKilled== 10 && !isEnemyScndWave && moveToNext ){
+			if(GamePlayManager.NoOfEnemiesLeft== 10 && !isEnemyScndWave && moveToNext ){
 				moveToNext=false;
 				// Levels 3 and 4 turn the body to yaw 180 before moving. afternextpoint then sets
 				// it to 179.9 with zero pitch and roll, between cammove and the wave.
@@ -118,7 +118,7 @@ public class PlayerMovement : MonoBehaviour
 		}
 		else if(MenuController.CurrentLevel==4){
 			
-			if(GamePlayManager.NoOfEnemiesKilled== 10 && !isEnemyScndWave && moveToNext ){
+			if(GamePlayManager.NoOfEnemiesLeft== 10 && !isEnemyScndWave && moveToNext ){
 				moveToNext=false;
 				transform.rotation=Quaternion.Euler(new Vector3(transform.rotation.eulerAngles.x,180,transform.rotation.eulerAngles.z));
 				Invoke("animatorcontrols",0);
@@ -141,7 +141,7 @@ public class PlayerMovement : MonoBehaviour
 
 		}
 		else if(MenuController.CurrentLevel==5){
-			if(GamePlayManager.NoOfEnemiesKilled==15 && !isEnemyScndWave && moveToNext ){
+			if(GamePlayManager.NoOfEnemiesLeft==15 && !isEnemyScndWave && moveToNext ){
 				moveToNext=false;
 				Invoke("animatorcontrols",0);
 				Invoke("fpsmovement",4);
@@ -159,7 +159,7 @@ public class PlayerMovement : MonoBehaviour
 			}
 		}
 		else if(MenuController.CurrentLevel==6){
-			if(GamePlayManager.NoOfEnemiesKilled==18 && !isEnemyScndWave && moveToNext ){
+			if(GamePlayManager.NoOfEnemiesLeft==18 && !isEnemyScndWave && moveToNext ){
 				moveToNext=false;
 				Invoke("animatorcontrols",0);
 				Invoke("fpsmovement",4);
