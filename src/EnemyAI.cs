@@ -308,14 +308,14 @@ public class EnemyAI : MonoBehaviour
 
 
         // Taking 0.25 off the direction lowers the aim slightly below the main camera.
-        Vector3 half = new Vector3(0.0f, 0.25f, 0.0f);
+        Vector3 aimDrop = new Vector3(0.0f, 0.25f, 0.0f);
 
-       var newLay = Camera.main.transform.position - muzzelFlashPosition.transform.position;
+       var toCamera = Camera.main.transform.position - muzzelFlashPosition.transform.position;
 
 
         RaycastHit hit;
 
-        if (Physics.Raycast(muzzelFlashPosition.transform.position, newLay - half, out hit))
+        if (Physics.Raycast(muzzelFlashPosition.transform.position, toCamera - aimDrop, out hit))
         {
 
             // The sound plays for any hit, and only when the "soundstatus" setting is 1.

@@ -46,7 +46,7 @@ public class GamePlayManager : MonoBehaviour {
     public AudioClip btnClickSound;
     public GameObject[]guiControls,fbBanners;
     public GameObject guiControlsbtns;
-    private float tempTimeForBannerPause, tempTimeForBannerComplete, tempTimeForBannerFialed;
+    private float tempTimeForBannerPause, tempTimeForBannerComplete, tempTimeForBannerFailed;
     private bool checkforRotationTransform = true;
     public GameObject[]crouchBtns;
 
@@ -1020,17 +1020,17 @@ public class GamePlayManager : MonoBehaviour {
     /// </summary>
     void bannerChangeFailed()
     {
-        if (!fbBanners[4].activeInHierarchy && tempTimeForBannerFialed + 1.0f < Time.realtimeSinceStartup)
+        if (!fbBanners[4].activeInHierarchy && tempTimeForBannerFailed + 1.0f < Time.realtimeSinceStartup)
         {
             fbBanners[5].SetActive(false);
             fbBanners[4].SetActive(true);
-            tempTimeForBannerFialed = Time.realtimeSinceStartup;
+            tempTimeForBannerFailed = Time.realtimeSinceStartup;
         }
-        if (!fbBanners[5].activeInHierarchy && tempTimeForBannerFialed + 1.0f < Time.realtimeSinceStartup)
+        if (!fbBanners[5].activeInHierarchy && tempTimeForBannerFailed + 1.0f < Time.realtimeSinceStartup)
         {
             fbBanners[4].SetActive(false);
             fbBanners[5].SetActive(true);
-            tempTimeForBannerFialed = Time.realtimeSinceStartup;
+            tempTimeForBannerFailed = Time.realtimeSinceStartup;
         }
     }
     public void onFbBtnClick()
